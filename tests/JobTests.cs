@@ -168,6 +168,9 @@ public class JobTests {
 		Program.Do("frames 1500");
 		Assert.True(Program.Find("GameOver").activeSelf && Get<AudioSource>("BGM").mute && Get<AudioSource>("Timer").isPlaying);
 		Assert.Equal(0, Time.timeScale);
+		Get<AudioSource>("Timer").isPlaying = false;
+		Program.Do("frames 5");
+		Assert.False(Get<AudioSource>("Timer").isPlaying);
 	}
 
 	[Fact]
