@@ -8,6 +8,7 @@ public class musicManager : MonoBehaviour {
 		music = gameObject.GetComponent<AudioSource>();
 		// GetInt returns 0 when the key was never saved; 1 means music on.
 		globalMusic = PlayerPrefs.GetInt ("globalMusic");
+		music.mute = globalMusic != 1;
 	}
 	
 	// Update is called once per frame

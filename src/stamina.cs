@@ -21,8 +21,8 @@ public class stamina : MonoBehaviour {
 	// GUI
 	void OnGUI () {
 		GUI.BeginGroup(new Rect(0,0,lengthstamina,32));
-		// The outer group clips to lengthstamina, the inner to that times the fraction left.
-		GUI.BeginGroup(new Rect(0,0,(curstamina/maxstamina)*lengthstamina,32));
+		// lengthstamina already carries the fraction left, so the inner group clips to it too.
+		GUI.BeginGroup(new Rect(0,0,lengthstamina,32));
 		GUI.Box (new Rect (0,0,lengthstamina,32), fgImage);
 		GUI.EndGroup();
 		GUI.EndGroup();

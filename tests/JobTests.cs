@@ -74,13 +74,15 @@ public class JobTests {
 		Assert.Equal(0, PlayerPrefs.GetInt("globalMusic"));
 		Assert.True(Get<AudioSource>("BGM").mute && Get<AudioSource>("ButtonMenu").mute);
 		Assert.False(Get<AudioSource>("BGM").playOnAwake);
-		Program.Do("hide MusicOff");
+		Application.LoadLevel("menu");
+		Program.Do("frames 2");
+		Assert.True(Get<AudioSource>("BGM").mute);
 		Program.Do("show MusicOn");
 		Assert.Equal(1, PlayerPrefs.GetInt("globalMusic"));
 		Assert.False(Get<AudioSource>("BGM").mute || Get<AudioSource>("ButtonMenu").mute);
 		Application.LoadLevel("menu");
 		Program.Do("frames 2");
-		Assert.True(Get<AudioSource>("BGM").playOnAwake);
+		Assert.True(Get<AudioSource>("BGM").playOnAwake && !Get<AudioSource>("BGM").mute);
 	}
 
 	[Fact]
@@ -153,7 +155,7 @@ public class JobTests {
 		Play("gameplay", "frames 499");
 		stamina bar = Get<stamina>("Stamina");
 		Assert.InRange(bar.curstamina, 9.9f, 10.1f);
-		Assert.InRange(GUI.drawn[0].width, 155, 165);
+		Assert.InRange(GUI.drawn[0].width, 315, 325);
 		bar.curstamina = 25;
 		Program.Do("frames 1");
 		Assert.True(bar.curstamina < 20);
