@@ -1,11 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using System.Runtime.CompilerServices;
-using UnityEngine.Profiling;
 using UnityEngine.UI;
-using UnityEngine.SocialPlatforms;
-using UnityEngine.Assertions;
-using UnityEngine.EventSystems;
 
 public class pauseMode : MonoBehaviour {
 

@@ -135,9 +135,5 @@ namespace UnityEngine.UI {
 	}
 }
 
-// pauseMode.cs names these; nothing in them is called.
+// PindahScene, loading, onFinish and pauseMode name this; nothing in it is called.
 namespace UnityEngine.SceneManagement {}
-namespace UnityEngine.Profiling {}
-namespace UnityEngine.SocialPlatforms {}
-namespace UnityEngine.Assertions {}
-namespace UnityEngine.EventSystems {}
