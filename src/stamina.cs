@@ -40,6 +40,6 @@ public class stamina : MonoBehaviour {
 		if(maxstamina < 1) {
 			maxstamina = 1;
 		}
-		lengthstamina = Screen.width/2 * (curstamina/(float)maxstamina);
+		lengthstamina = Screen.width/2 * (curstamina/maxstamina);
 	}
 }

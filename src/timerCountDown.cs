@@ -23,7 +23,7 @@ public class timerCountDown : MonoBehaviour {
 			timer1	-= Time.deltaTime;
 	
 			//munculkan timernya
-			timerText.text = string.Empty + timer1.ToString ("f1");
+			timerText.text = timer1.ToString ("f1");
 					
 		} 
 
